@@ -1,0 +1,99 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using Amazon.CDK;
+using Amazon.CDK.CloudFormation.Include;
+using Xunit;
+
+public class CfnIncludeTests
+{
+    static CfnInclude Include(CfnIncludeProps props)
+    {
+        props.TemplateFile = Path.Combine(AppContext.BaseDirectory, "template.json");
+        return new CfnInclude(new Stack(), "Template", props);
+    }
+
+    static object Ref(string name) => new Dictionary<string, object> { ["Ref"] = name };
+
+    [Fact]
+    public void GetParameter()
+    {
+        var env = Include(new()).GetParameter("Env");
+        Assert.Equal(("Env", "String", "dev", "Stage"), (env.LogicalId, env.Type, env.Default, env.Description));
+    }
+
+    [Fact]
+    public void GetMapping()
+    {
+        var amis = Include(new()).GetMapping("Amis");
+        Assert.Equal(("Amis", "ami-2"), (amis.LogicalId, amis.FindInMap("eu-west-1", "Id")));
+    }
+
+    [Fact]
+    public void GetCondition()
+    {
+        var isDev = Include(new()).GetCondition("IsDev");
+        Assert.Equal("IsDev", isDev.LogicalId);
+        Assert.Equal(new Dictionary<string, object> { ["Fn::Equals"] = new[] { Ref("Env"), "dev" } }, isDev.Expression);
+    }
+
+    [Fact]
+    public void GetRule()
+    {
+        var rule = Include(new()).GetRule("ProdBucket");
+        Assert.Equal("ProdBucket", rule.LogicalId);
+        Assert.Equal(new Dictionary<string, object> { ["Fn::Equals"] = new[] { Ref("Env"), "prod" } }, rule.RuleCondition);
+        Assert.Single(rule.Assertions!);
+    }
+
+    [Fact]
+    public void GetResource()
+    {
+        var bucket = Include(new()).GetResource("Bucket");
+        Assert.Equal(("Bucket", "AWS::S3::Bucket"), (bucket.LogicalId, bucket.CfnResourceType));
+        Assert.Equal(Ref("BucketName"), bucket.Properties!["BucketName"]);
+    }
+
+    [Fact]
+    public void GetOutput()
+    {
+        var include = Include(new());
+        var arn = include.GetOutput("BucketArn");
+        Assert.Equal(("BucketArn", "bucket-arn"), (arn.LogicalId, arn.ExportName));
+        Assert.Equal(new Dictionary<string, object> { ["Fn::GetAtt"] = new[] { "Bucket", "Arn" } }, arn.Value);
+        Assert.Equal("The queue", include.GetOutput("QueueUrl").Description);
+    }
+
+    [Fact]
+    public void GetHook()
+    {
+        var hook = Include(new()).GetHook("BlueGreen");
+        Assert.Equal(("BlueGreen", "AWS::CodeDeploy::BlueGreen"), (hook.LogicalId, hook.Type));
+        Assert.Equal(new Dictionary<string, object> { ["Type"] = "AllAtOnce" }, hook.Properties!["TrafficRoutingConfig"]);
+    }
+
+    [Fact]
+    public void ParametersReplaceTheirRefsAndGetNoCfnParameter()
+    {
+        var include = Include(new() { Parameters = new Dictionary<string, object> { ["BucketName"] = "logs" } });
+        Assert.Equal("logs", include.GetResource("Bucket").Properties!["BucketName"]);
+        Assert.Equal(new object[] { new[] { "logs" }, "logs" }, ((Dictionary<string, object>)((Dictionary<string, object>)include.GetRule("ProdBucket").Assertions![0])["Assert"])["Fn::Contains"]);
+        Assert.Throws<KeyNotFoundException>(() => include.GetParameter("BucketName"));
+        Assert.Equal("Env", include.GetParameter("Env").LogicalId);
+    }
+
+    [Fact]
+    public void PreserveLogicalIdsFalseGivesPathBasedIds()
+    {
+        var include = Include(new() { PreserveLogicalIds = false });
+        Assert.Equal(("TemplateQueue", "TemplateIsProd"), (include.GetResource("Queue").LogicalId, include.GetCondition("IsProd").LogicalId));
+    }
+
+    [Fact]
+    public void UnknownNameThrowsNamingKindAndName()
+    {
+        var include = Include(new());
+        Assert.Equal("Resource 'Topic' was not found in the template", Assert.Throws<KeyNotFoundException>(() => include.GetResource("Topic")).Message);
+        Assert.Contains("Output 'Bucket'", Assert.Throws<KeyNotFoundException>(() => include.GetOutput("Bucket")).Message);
+    }
+}
