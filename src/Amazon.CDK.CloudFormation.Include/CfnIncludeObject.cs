@@ -11,8 +11,10 @@ namespace Amazon.CDK.CloudFormation.Include
     /// <summary>The jsii object of <see cref="CfnInclude" />: reads the template file and creates, under the CfnInclude, an element for each entry of its sections.</summary>
     internal sealed class CfnIncludeObject
     {
+        readonly CfnInclude include;
         readonly IDictionary<string, object> parameters;
         readonly Dictionary<string, Dictionary<string, CfnElement>> sections = new();
+        readonly Dictionary<string, IIncludedNestedStack> nestedStacks = new();
 
 #pragma warning disable CA2255 // the jsii object registers with the runtime when the assembly loads
         [ModuleInitializer]
@@ -23,6 +25,7 @@ namespace Amazon.CDK.CloudFormation.Include
 
         CfnIncludeObject(CfnInclude include, ICfnIncludeProps props)
         {
+            this.include = include;
             parameters = props.Parameters ?? new Dictionary<string, object>();
             var template = (Dictionary<string, object>)Plain(JsonDocument.Parse(File.ReadAllText(props.TemplateFile)).RootElement);
             Dictionary<string, CfnElement> Create(string section, Func<string, Dictionary<string, object>, CfnElement?> create)
@@ -67,6 +70,8 @@ namespace Amazon.CDK.CloudFormation.Include
                 Type = (string)entry["Type"],
                 Properties = entry.GetValueOrDefault("Properties") as IDictionary<string, object>,
             }));
+            foreach (var (logicalId, nestedStackProps) in props.LoadNestedStacks ?? new Dictionary<string, ICfnIncludeProps>())
+                LoadNestedStack(logicalId, nestedStackProps);
         }
 
         /// <summary>A JSON value as plain .NET values, each <c>{ "Ref": name }</c> to a parameter given in the props replaced by its value.</summary>
@@ -99,5 +104,24 @@ namespace Amazon.CDK.CloudFormation.Include
         public CfnResource GetResource(string logicalId) => Get<CfnResource>("Resources", logicalId);
 
         public CfnRule GetRule(string ruleName) => Get<CfnRule>("Rules", ruleName);
+
+        public IIncludedNestedStack GetNestedStack(string logicalId)
+        {
+            return nestedStacks.TryGetValue(logicalId, out var nestedStack) ? nestedStack : throw new KeyNotFoundException($"Nested Stack '{logicalId}' was not loaded");
+        }
+
+        /// <summary>Creates, under the CfnInclude, a NestedStack with the parameters of the Stack resource, and a CfnInclude of its template in it.</summary>
+        public IIncludedNestedStack LoadNestedStack(string logicalId, ICfnIncludeProps nestedStackProps)
+        {
+            if (nestedStacks.ContainsKey(logicalId))
+                throw new ArgumentException($"Nested Stack '{logicalId}' was already loaded");
+            if (sections["Resources"].GetValueOrDefault(logicalId) is not CfnResource { CfnResourceType: "AWS::CloudFormation::Stack" } resource)
+                throw new ArgumentException($"Resource '{logicalId}' is not an AWS::CloudFormation::Stack resource of the template");
+            var stack = new NestedStack(include, logicalId, new NestedStackProps
+            {
+                Parameters = (resource.Properties as Dictionary<string, object>)?.GetValueOrDefault("Parameters") as IDictionary<string, object>,
+            });
+            return nestedStacks[logicalId] = new IncludedNestedStack { Stack = stack, IncludedTemplate = new CfnInclude(stack, logicalId, nestedStackProps) };
+        }
     }
 }

@@ -7,11 +7,15 @@ using Xunit;
 
 public class CfnIncludeTests
 {
+    static string Data(string name) => Path.Combine(AppContext.BaseDirectory, name);
+
     static CfnInclude Include(CfnIncludeProps props)
     {
-        props.TemplateFile = Path.Combine(AppContext.BaseDirectory, "template.json");
+        props.TemplateFile = Data("template.json");
         return new CfnInclude(new Stack(), "Template", props);
     }
+
+    static readonly CfnIncludeProps childProps = new() { TemplateFile = Data("child.json") };
 
     static object Ref(string name) => new Dictionary<string, object> { ["Ref"] = name };
 
@@ -95,5 +99,40 @@ public class CfnIncludeTests
         var include = Include(new());
         Assert.Equal("Resource 'Topic' was not found in the template", Assert.Throws<KeyNotFoundException>(() => include.GetResource("Topic")).Message);
         Assert.Contains("Output 'Bucket'", Assert.Throws<KeyNotFoundException>(() => include.GetOutput("Bucket")).Message);
+    }
+
+    [Fact]
+    public void LoadNestedStacksAndGetNestedStack()
+    {
+        var include = Include(new()
+        {
+            Parameters = new Dictionary<string, object> { ["Env"] = "prod" },
+            LoadNestedStacks = new Dictionary<string, ICfnIncludeProps> { ["Child"] = childProps },
+        });
+        var child = include.GetNestedStack("Child");
+        Assert.Equal(new Dictionary<string, object> { ["Env"] = "prod" }, child.Stack.Parameters);
+        Assert.Equal(("Topic", "AWS::SNS::Topic"), (child.IncludedTemplate.GetResource("Topic").LogicalId, child.IncludedTemplate.GetResource("Topic").CfnResourceType));
+        Assert.Equal("AWS::CloudFormation::Stack", include.GetResource("Child").CfnResourceType);
+    }
+
+    [Fact]
+    public void LoadNestedStack()
+    {
+        var include = Include(new());
+        var child = include.LoadNestedStack("Child", childProps);
+        Assert.Same(child, include.GetNestedStack("Child"));
+        Assert.Equal(new Dictionary<string, object> { ["Env"] = Ref("Env") }, child.Stack.Parameters);
+        Assert.Equal("Env", child.IncludedTemplate.GetParameter("Env").LogicalId);
+    }
+
+    [Fact]
+    public void NestedStackErrorsNameTheLogicalId()
+    {
+        var include = Include(new());
+        Assert.Contains("'Child'", Assert.Throws<KeyNotFoundException>(() => include.GetNestedStack("Child")).Message);
+        include.LoadNestedStack("Child", childProps);
+        Assert.Contains("'Child'", Assert.Throws<ArgumentException>(() => include.LoadNestedStack("Child", childProps)).Message);
+        Assert.Contains("'Queue'", Assert.Throws<ArgumentException>(() => include.LoadNestedStack("Queue", childProps)).Message);
+        Assert.Contains("'Topic'", Assert.Throws<ArgumentException>(() => include.LoadNestedStack("Topic", childProps)).Message);
     }
 }
