@@ -51,12 +51,7 @@ namespace Amazon.CDK
 
     public class CfnParameter : CfnElement
     {
-        public CfnParameter(Construct scope, string id, CfnParameterProps props) : base(scope, id)
-        {
-            Type = props.Type;
-            Default = props.Default;
-            Description = props.Description;
-        }
+        public CfnParameter(Construct scope, string id, CfnParameterProps props) : base(scope, id) => (Type, Default, Description) = (props.Type, props.Default, props.Description);
 
         public string Type { get; }
         public object? Default { get; }
@@ -97,11 +92,7 @@ namespace Amazon.CDK
 
     public class CfnRule : CfnElement
     {
-        public CfnRule(Construct scope, string id, CfnRuleProps props) : base(scope, id)
-        {
-            RuleCondition = props.RuleCondition;
-            Assertions = props.Assertions;
-        }
+        public CfnRule(Construct scope, string id, CfnRuleProps props) : base(scope, id) => (RuleCondition, Assertions) = (props.RuleCondition, props.Assertions);
 
         public object? RuleCondition { get; }
         public object[]? Assertions { get; }
@@ -115,11 +106,7 @@ namespace Amazon.CDK
 
     public class CfnResource : CfnElement
     {
-        public CfnResource(Construct scope, string id, CfnResourceProps props) : base(scope, id)
-        {
-            CfnResourceType = props.Type;
-            Properties = props.Properties;
-        }
+        public CfnResource(Construct scope, string id, CfnResourceProps props) : base(scope, id) => (CfnResourceType, Properties) = (props.Type, props.Properties);
 
         public string CfnResourceType { get; }
         public IDictionary<string, object>? Properties { get; }
@@ -134,12 +121,7 @@ namespace Amazon.CDK
 
     public class CfnOutput : CfnElement
     {
-        public CfnOutput(Construct scope, string id, CfnOutputProps props) : base(scope, id)
-        {
-            Value = props.Value;
-            Description = props.Description;
-            ExportName = props.ExportName;
-        }
+        public CfnOutput(Construct scope, string id, CfnOutputProps props) : base(scope, id) => (Value, Description, ExportName) = (props.Value, props.Description, props.ExportName);
 
         public object? Value { get; }
         public string? Description { get; }
@@ -154,11 +136,7 @@ namespace Amazon.CDK
 
     public class CfnHook : CfnElement
     {
-        public CfnHook(Construct scope, string id, CfnHookProps props) : base(scope, id)
-        {
-            Type = props.Type;
-            Properties = props.Properties;
-        }
+        public CfnHook(Construct scope, string id, CfnHookProps props) : base(scope, id) => (Type, Properties) = (props.Type, props.Properties);
 
         public string Type { get; }
         public IDictionary<string, object>? Properties { get; }

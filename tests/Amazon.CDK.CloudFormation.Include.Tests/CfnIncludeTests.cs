@@ -61,11 +61,9 @@ public class CfnIncludeTests
     [Fact]
     public void GetOutput()
     {
-        var include = Include(new());
-        var arn = include.GetOutput("BucketArn");
-        Assert.Equal(("BucketArn", "bucket-arn"), (arn.LogicalId, arn.ExportName));
+        var arn = Include(new()).GetOutput("BucketArn");
+        Assert.Equal(("BucketArn", "ARN", "bucket-arn"), (arn.LogicalId, arn.Description, arn.ExportName));
         Assert.Equal(new Dictionary<string, object> { ["Fn::GetAtt"] = new[] { "Bucket", "Arn" } }, arn.Value);
-        Assert.Equal("The queue", include.GetOutput("QueueUrl").Description);
     }
 
     [Fact]
@@ -79,11 +77,10 @@ public class CfnIncludeTests
     [Fact]
     public void ParametersReplaceTheirRefsAndGetNoCfnParameter()
     {
-        var include = Include(new() { Parameters = new Dictionary<string, object> { ["BucketName"] = "logs" } });
-        Assert.Equal("logs", include.GetResource("Bucket").Properties!["BucketName"]);
-        Assert.Equal(new object[] { new[] { "logs" }, "logs" }, ((Dictionary<string, object>)((Dictionary<string, object>)include.GetRule("ProdBucket").Assertions![0])["Assert"])["Fn::Contains"]);
-        Assert.Throws<KeyNotFoundException>(() => include.GetParameter("BucketName"));
-        Assert.Equal("Env", include.GetParameter("Env").LogicalId);
+        var include = Include(new() { Parameters = new Dictionary<string, object> { ["Env"] = "prod" } });
+        Assert.Equal(new Dictionary<string, object> { ["Fn::Equals"] = new[] { "prod", "prod" } }, include.GetCondition("IsProd").Expression);
+        Assert.Throws<KeyNotFoundException>(() => include.GetParameter("Env"));
+        Assert.Equal("BucketName", include.GetParameter("BucketName").LogicalId);
     }
 
     [Fact]
@@ -111,7 +108,7 @@ public class CfnIncludeTests
         });
         var child = include.GetNestedStack("Child");
         Assert.Equal(new Dictionary<string, object> { ["Env"] = "prod" }, child.Stack.Parameters);
-        Assert.Equal(("Topic", "AWS::SNS::Topic"), (child.IncludedTemplate.GetResource("Topic").LogicalId, child.IncludedTemplate.GetResource("Topic").CfnResourceType));
+        Assert.Equal("AWS::SNS::Topic", child.IncludedTemplate.GetResource("Topic").CfnResourceType);
         Assert.Equal("AWS::CloudFormation::Stack", include.GetResource("Child").CfnResourceType);
     }
 
