@@ -27,8 +27,9 @@ namespace Amazon.CDK.CloudFormation.Include
         {
             this.include = include;
             parameters = props.Parameters ?? new Dictionary<string, object>();
-            var template = (Dictionary<string, object>)Plain(JsonDocument.Parse(File.ReadAllText(props.TemplateFile)).RootElement);
-            Dictionary<string, CfnElement> Create(string section, Func<string, Dictionary<string, object>, CfnElement?> create)
+            using var document = JsonDocument.Parse(File.ReadAllText(props.TemplateFile));
+            var template = (Dictionary<string, object>)Plain(document.RootElement);
+            void Create(string section, Func<string, Dictionary<string, object>, CfnElement?> create)
             {
                 var elements = new Dictionary<string, CfnElement>();
                 foreach (var (name, entry) in template.GetValueOrDefault(section) as Dictionary<string, object> ?? new())
@@ -39,7 +40,7 @@ namespace Amazon.CDK.CloudFormation.Include
                         element.OverrideLogicalId(name);
                     elements[name] = element;
                 }
-                return sections[section] = elements;
+                sections[section] = elements;
             }
             Create("Parameters", (name, entry) => parameters.ContainsKey(name) ? null : new CfnParameter(include, name, new CfnParameterProps
             {
