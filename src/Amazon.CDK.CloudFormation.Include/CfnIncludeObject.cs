@@ -118,7 +118,8 @@ namespace Amazon.CDK.CloudFormation.Include
                 throw new ArgumentException($"Nested Stack '{logicalId}' was already loaded");
             if (sections["Resources"].GetValueOrDefault(logicalId) is not CfnResource { CfnResourceType: "AWS::CloudFormation::Stack" } resource)
                 throw new ArgumentException($"Resource '{logicalId}' is not an AWS::CloudFormation::Stack resource of the template");
-            var stack = new NestedStack(include, logicalId, new NestedStackProps
+            // a template logical ID has no '.', so this construct id is not the Stack resource's
+            var stack = new NestedStack(include, $"{logicalId}.NestedStack", new NestedStackProps
             {
                 Parameters = (resource.Properties as Dictionary<string, object>)?.GetValueOrDefault("Parameters") as IDictionary<string, object>,
             });
